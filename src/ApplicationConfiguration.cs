@@ -1,0 +1,13 @@
+namespace NMEA2000_Configurator
+{
+    internal static class ApplicationConfiguration
+    {
+        public static void Initialize()
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            // Windows keep the system DPI and don't rescale between monitors.
+            Application.SetHighDpiMode(HighDpiMode.SystemAware);
+        }
+    }
+}
