@@ -6,8 +6,8 @@ using NMEA2000_Configurator;
 // The main window as Program.Main opens it, with the stand-in programmer and firmware beside the tests.
 public class Form1Tests : IDisposable
 {
-    static readonly string FlashFile = AppDomain.CurrentDomain.BaseDirectory + "/FlashUtilities/STM32_Programmer/flash.txt";
-    static readonly string Firmware = AppDomain.CurrentDomain.BaseDirectory + "/FlashUtilities/Firmware/SES-EV-2K/SES-EV-2K_v101.elf";
+    static readonly string FlashFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FlashUtilities/STM32_Programmer/flash.txt");
+    static readonly string Firmware = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FlashUtilities/Firmware/SES-EV-2K/SES-EV-2K_v101.elf");
 
     // "Caption: text" of each message box, closed as soon as it opens so that none hangs a test.
     readonly List<string> boxes = new List<string>();
