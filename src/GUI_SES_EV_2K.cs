@@ -53,7 +53,7 @@ namespace NMEA2000_Configurator
             }
 
             float pressureCal = 0;
-            if (TB_PressureInput.Text.Length != 0)
+            if (CB_CalPressure.Checked && TB_PressureInput.Text.Length != 0)
             {
                 try
                 {
@@ -84,11 +84,11 @@ namespace NMEA2000_Configurator
                 string floatAsUint32 = "0x" + BitConverter.ToUInt32(BitConverter.GetBytes(pressureCal), 0).ToString("X");
                 // -e all erases the whole flash, then the firmware and the settings words are
                 // written and the chip is reset.
-                _mainForm.FlashSensor(stCli, "-c port=swd -e all -d " + exe + " -w32 0x0801FFF0 " + config + " -w32 0x0801FFF8 " + floatAsUint32 + " -y -q -rst", _mainForm.Flash_Exited);
+                _mainForm.FlashSensor(stCli, "-c port=swd -e all -d \"" + exe + "\" -w32 0x0801FFF0 " + config + " -w32 0x0801FFF8 " + floatAsUint32 + " -y -q -rst", _mainForm.Flash_Exited);
             }
             else
             {
-                _mainForm.FlashSensor(stCli, "-c port=swd -e all -d " + exe + " -w32 0x0801FFF0 " + config + " -y -q -rst", _mainForm.Flash_Exited);
+                _mainForm.FlashSensor(stCli, "-c port=swd -e all -d \"" + exe + "\" -w32 0x0801FFF0 " + config + " -y -q -rst", _mainForm.Flash_Exited);
             }
         }
 

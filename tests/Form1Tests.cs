@@ -120,6 +120,19 @@ public class Form1Tests : IDisposable
         var flash = File.ReadAllLines(FlashFile);
         Assert.EndsWith("SES-EV-2K_v101.elf", flash[0]);
         Assert.Equal(new[] { "0x0801FFF0=0x" + 262144.ToString("X8") }, flash.Skip(1));
+
+        // A space in the firmware's path must reach the programmer as one argument.
+        var spaced = Firmware.Replace(".elf", " copy.elf");
+        File.Move(Firmware, spaced);
+        try
+        {
+            Send();
+        }
+        finally
+        {
+            File.Move(spaced, Firmware);
+        }
+        Assert.EndsWith("SES-EV-2K_v101 copy.elf", File.ReadAllLines(FlashFile)[0]);
     }
 
     [Fact]
@@ -134,6 +147,11 @@ public class Form1Tests : IDisposable
         Send();
         Assert.Contains("Send: Sensor programmed", boxes);
         Assert.Equal(new[] { "0x0801FFF0=0x" + 262402.ToString("X8"), "0x0801FFF8=0x447D5000" }, File.ReadAllLines(FlashFile).Skip(1));
+
+        // Unticked, the value still in the box is not flashed.
+        Find<CheckBox>("CB_CalPressure").Checked = false;
+        Send();
+        Assert.Equal(new[] { "0x0801FFF0=0x" + 262402.ToString("X8") }, File.ReadAllLines(FlashFile).Skip(1));
     }
 
     [Fact]
