@@ -21,13 +21,13 @@ namespace NMEA2000_Configurator
             CB_RH_Source.SelectedIndex = 0;
             CB_PressureSource.SelectedIndex = 0;
             
-            var exe = Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory + "FlashUtilities\\Firmware\\SES-EV-2K", "*.elf").FirstOrDefault();
+            var firmware = Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory + "FlashUtilities\\Firmware\\SES-EV-2K", "*.elf").FirstOrDefault();
             
-            if (exe != null)
+            if (firmware != null)
             {
                 // The version is the part after the last "_v" and must be all digits. Only its
                 // last three digits are shown, so "_v123" reads v1.2.3.
-                var v = Path.GetFileNameWithoutExtension(exe).Split(new string[] { "_v" }, StringSplitOptions.None).LastOrDefault();
+                var v = Path.GetFileNameWithoutExtension(firmware).Split(new string[] { "_v" }, StringSplitOptions.None).LastOrDefault();
                 if (v != null)
                 {
                     uint val = uint.Parse(v);
@@ -45,8 +45,8 @@ namespace NMEA2000_Configurator
         {
             var stCli = AppDomain.CurrentDomain.BaseDirectory + "FlashUtilities\\STM32_Programmer\\STM32_Programmer_CLI.exe";
             
-            var exe = Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory + "FlashUtilities\\Firmware\\SES-EV-2K", "*.elf").FirstOrDefault();
-            if (exe == null)
+            var firmware = Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory + "FlashUtilities\\Firmware\\SES-EV-2K", "*.elf").FirstOrDefault();
+            if (firmware == null)
             {
                 MessageBox.Show("Firmware not found", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
@@ -84,11 +84,11 @@ namespace NMEA2000_Configurator
                 string floatAsUint32 = "0x" + BitConverter.ToUInt32(BitConverter.GetBytes(pressureCal), 0).ToString("X");
                 // -e all erases the whole flash, then the firmware and the settings words are
                 // written and the chip is reset.
-                _mainForm.FlashSensor(stCli, "-c port=swd -e all -d \"" + exe + "\" -w32 0x0801FFF0 " + config + " -w32 0x0801FFF8 " + floatAsUint32 + " -y -q -rst", _mainForm.Flash_Exited);
+                _mainForm.FlashSensor(stCli, "-c port=swd -e all -d \"" + firmware + "\" -w32 0x0801FFF0 " + config + " -w32 0x0801FFF8 " + floatAsUint32 + " -y -q -rst", _mainForm.Flash_Exited);
             }
             else
             {
-                _mainForm.FlashSensor(stCli, "-c port=swd -e all -d \"" + exe + "\" -w32 0x0801FFF0 " + config + " -y -q -rst", _mainForm.Flash_Exited);
+                _mainForm.FlashSensor(stCli, "-c port=swd -e all -d \"" + firmware + "\" -w32 0x0801FFF0 " + config + " -y -q -rst", _mainForm.Flash_Exited);
             }
         }
 
