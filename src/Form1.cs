@@ -26,7 +26,7 @@ namespace NMEA2000_Configurator
             Text = "NMEA2000 Configurator - " + _sensorPanel.Name.Substring("GUI_".Length).Replace('_', '-');
         }
 
-        public async Task<List<string>> TestSTLinkConnectionAsync(string[] commands)
+        public async Task<List<string>> TestSTLinkConnectionAsync(string[] expectedDevices)
         {
             var stCli = AppDomain.CurrentDomain.BaseDirectory + "FlashUtilities\\STM32_Programmer\\STM32_Programmer_CLI.exe";
             string output = await Task.Run(() =>
@@ -43,7 +43,7 @@ namespace NMEA2000_Configurator
             var device = output.Split('\n').Select(line => line.Split(new[] { ':' }, 2))
                 .Where(pair => pair.Length == 2 && (pair[0].Trim() == "Device ID" || pair[0].Trim() == "Device name"))
                 .Select(pair => pair[1].Trim()).ToList();
-            return device.Any(commands.Contains) ? new List<string> { string.Join(" ", device) } : new List<string>();
+            return device.Any(expectedDevices.Contains) ? new List<string> { string.Join(" ", device) } : new List<string>();
         }
 
         public void FlashSensor(string fileName, string arguments, EventHandler exited)

@@ -36,8 +36,8 @@ namespace NMEA2000_Configurator
             }
 
             _mainForm.GetSensorName();
-            string[] commands = new string[] { "STM32FG0", "0x467" };
-            var deviceList = await _mainForm.TestSTLinkConnectionAsync(commands);
+            string[] expectedDevices = new string[] { "STM32FG0", "0x467" };
+            var deviceList = await _mainForm.TestSTLinkConnectionAsync(expectedDevices);
             if (deviceList.Count == 0) MessageBox.Show("Unable to connect to sensor", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
 
